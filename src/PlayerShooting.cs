@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class PlayerShooting : MonoBehaviour {
+
+    public void AddFireBullet(int amount)
+    {
+        GameControl.control.fireBullets += amount;
+    }
+}
