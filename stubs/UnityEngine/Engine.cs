@@ -35,7 +35,6 @@ namespace UnityEngine
                 Destroy(o, 0);
             }
             Application.loadedLevel = Array.IndexOf(scenes, scene);
-            fresh.Clear();
             build(scene);
             List<Component> created = fresh.ToList();
             fresh.Clear();
