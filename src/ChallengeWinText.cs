@@ -21,10 +21,10 @@ public class ChallengeWinText : MonoBehaviour {
         if (PlayerHealth.won)
         {
             // Runs only after a win. It counts up from the score recorded at scene start toward
-            // the new challenge score, and the int cast drops the fraction.
+            // the new challenge score, rounded to the nearest point so that it ends on that score.
             score = Mathf.Lerp(score, GameControl.control.challengeScore, Time.deltaTime * 3);
 
-            displayedScore = (int)score;
+            displayedScore = Mathf.RoundToInt(score);
 
             text.text = "Score:" + displayedScore;
         }

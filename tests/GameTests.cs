@@ -251,6 +251,9 @@ public class GameTests
         Run("wait 0.2");
         int shown = int.Parse(screen.Split("ChallengeWinText \"Score:")[1].Split('"')[0]);
         Assert.InRange(shown, 301, 599);
+
+        Run("wait 5");
+        Assert.Contains("ChallengeWinText \"Score:600\"", screen);
     }
 
     [Fact]

@@ -1,4 +1,4 @@
-// Stand-in for the Unity engine: Vector3, Mathf.Lerp and JsonUtility.
+// Stand-in for the Unity engine: Vector3, Mathf.Lerp and RoundToInt, and JsonUtility.
 using System;
 using System.Linq;
 using System.Text.Json;
@@ -26,6 +26,11 @@ namespace UnityEngine
         public static float Lerp(float a, float b, float t)
         {
             return a + (b - a) * Math.Clamp(t, 0f, 1f);
+        }
+
+        public static int RoundToInt(float f)
+        {
+            return (int)Math.Round(f);
         }
     }
 
