@@ -10,7 +10,7 @@ public class ChallengeCollect : MonoBehaviour
     public Button[] collectRank;
     private int[] rank = new int[5];
     public Text[] text;
-    private int textlvl;
+    private int textIndex;
     public SkillsStatsMenu skillStatsMenu;
     public Text requireInternet;
     private float internetTimer;
@@ -25,13 +25,13 @@ public class ChallengeCollect : MonoBehaviour
         rank[3] = (GameControl.control.weaponLvl);
         rank[4] = (1);
 
-        textlvl = 0;
+        textIndex = 0;
 
         // Only the first four labels are filled; rank[4] is not shown.
-        while (textlvl < 4)
+        while (textIndex < 4)
         {
-            text[textlvl].text = "" + rank[textlvl];
-            textlvl++;
+            text[textIndex].text = "" + rank[textIndex];
+            textIndex++;
         }
     }
 
